@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VB3XFileExport.DeviceTaskService;
 
 namespace VB3XFileExport
 {
