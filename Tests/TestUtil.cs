@@ -1,10 +1,16 @@
+extern alias service;
+
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.ServiceModel;
 using System.Windows.Forms;
 using VB3XFileExport;
+using VB3XRecorderService;
 using Xunit;
 
 // Mono's X11 layer is not thread-safe: one test at a time.
@@ -101,15 +107,40 @@ namespace VB3X.Tests
             return path;
         }
 
+        /// <summary>
+        /// Hosts the recorder service class on a free local port, with the exporter's client binding.
+        /// </summary>
+        public static ServiceHost HostRecorder(string recordingsFolder, out int port)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var binding = new ChannelFactory<IVB3XRecorderServiceAsync>("IVB3XRecorderServiceAsyncEndPoint").Endpoint.Binding;
+            var host = new ServiceHost(new service::VB3XRecorderService.RecorderService(recordingsFolder));
+            host.AddServiceEndpoint(typeof(service::VB3XRecorderService.IVB3XRecorderService), binding, new Uri(string.Format("http://localhost:{0}/VB3XRecorderService", port)));
+            host.Open();
+            return host;
+        }
+
         public static string ConfigFile => Get<string>(typeof(Config), "FILENAME");
 
         /// <summary>
-        /// The main window shown with no encoders and a fresh output folder.
+        /// The main window shown with a fresh output folder and the encoders that setup gives
+        /// config.xml, none by default.
         /// </summary>
-        public static FormMain2 NewMainForm()
+        public static FormMain2 NewMainForm(Action<Config> setup = null)
         {
             File.Delete(ConfigFile);
+            if (setup != null)
+            {
+                Config config = Config.Load();
+                setup(config);
+                config.Save();
+            }
+            // Saved, because the first start's settings upgrade reloads them.
             VB3XFileExport.Properties.Settings.Default.DownloadFolder = NewFolder();
+            VB3XFileExport.Properties.Settings.Default.Save();
             var form = new FormMain2();
             form.Show();
             Application.DoEvents();

@@ -1195,12 +1195,16 @@ namespace VB3XFileExport
 
                 autoDownloadContext.Log(string.Format("GETFILE {0} {1} Succeeded ", autoDownloadContext.FileListIndex + 1, autoDownloadContext.FileList[autoDownloadContext.FileListIndex]));
                 // Need to set correct Access Rules on downloaded file to allow files to be deleted by the user
-                FileSecurity fileSecurity = File.GetAccessControl(outputFileName);
-                // Passing false, false turns inheritance back on, so the file takes the download
-                // folder's rules instead of keeping the descriptor it was created with in the temp
-                // folder. The second argument only matters when protection is on.
-                fileSecurity.SetAccessRuleProtection(false, false);
-                File.SetAccessControl(outputFileName, fileSecurity);
+                // Only Windows has these rules; elsewhere the calls throw PlatformNotSupportedException.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    FileSecurity fileSecurity = File.GetAccessControl(outputFileName);
+                    // Passing false, false turns inheritance back on, so the file takes the download
+                    // folder's rules instead of keeping the descriptor it was created with in the temp
+                    // folder. The second argument only matters when protection is on.
+                    fileSecurity.SetAccessRuleProtection(false, false);
+                    File.SetAccessControl(outputFileName, fileSecurity);
+                }
 
                 // This is a pre-increment, so the index moves to the next file before the
                 // comparison. With 3 files and index 2, it becomes 3; 3 > 3 is false, and the task
