@@ -1242,7 +1242,7 @@ namespace VB3XFileExport
         /// Builds the local path for a name supplied by the recording unit, and rejects any name
         /// that resolves outside the output directory.
         /// </summary>
-        private static string GetOutputFileName(string outputDirectoryName, string fileName)
+        internal static string GetOutputFileName(string outputDirectoryName, string fileName)
         {
             // An empty or null directory resolves against the current working directory.
             string basePath = Path.GetFullPath(string.IsNullOrEmpty(outputDirectoryName) ? "." : outputDirectoryName);
