@@ -41,8 +41,8 @@ namespace VB3X.Tests
         {
             string recordings = TestUtil.NewFolder();
             List<byte[]> expected = WriteRecordings(recordings, 300000);
-            int port;
-            using (ServiceHost host = TestUtil.HostRecorder(recordings, out port))
+            int port = TestUtil.FreePort();
+            using (ServiceHost host = TestUtil.HostRecorder(recordings, port))
             using (FormMain2 form = TestUtil.NewMainForm(config =>
             {
                 var device = new Device { Name = "Cam1", Host = "localhost", Port = port };
@@ -81,8 +81,8 @@ namespace VB3X.Tests
         {
             string recordings = TestUtil.NewFolder();
             WriteRecordings(recordings, 20000000);
-            int port;
-            using (ServiceHost host = TestUtil.HostRecorder(recordings, out port))
+            int port = TestUtil.FreePort();
+            using (ServiceHost host = TestUtil.HostRecorder(recordings, port))
             using (FormMain2 form = TestUtil.NewMainForm(config =>
             {
                 var device = new Device { Name = "Cam1", Host = "localhost", Port = port };

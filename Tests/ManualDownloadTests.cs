@@ -1,14 +1,9 @@
-extern alias service;
-
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Windows.Forms;
 using VB3XFileExport;
-using VB3XRecorderService;
 using Xunit;
 using static VB3X.Tests.TestUtil;
 
@@ -16,15 +11,6 @@ namespace VB3X.Tests
 {
     public class ManualDownloadTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private static FormMain Open(int port)
         {
             VB3XFileExport.Properties.Settings.Default.DownloadFolder = NewFolder();
@@ -49,40 +35,29 @@ namespace VB3X.Tests
                 File.SetLastWriteTime(Path.Combine(folder, name), new DateTime(2026, 3, 1, hour, 30, 0));
             }
             int port = FreePort();
-            var host = new ServiceHost(new service::VB3XRecorderService.RecorderService(folder));
-            host.AddServiceEndpoint(typeof(service::VB3XRecorderService.IVB3XRecorderService),
-                new ChannelFactory<IVB3XRecorderServiceAsync>("IVB3XRecorderServiceAsyncEndPoint").Endpoint.Binding,
-                new Uri("http://localhost:" + port + "/VB3XRecorderService"));
-            host.Open();
-            try
+            using (ServiceHost host = HostRecorder(folder, port))
+            using (FormMain form = Open(port))
             {
-                using (FormMain form = Open(port))
+                var files = Get<ListBox>(form, "listBoxFiles");
+                var results = Get<ListBox>(form, "listBoxResults");
+                Get<Button>(form, "buttonFind").PerformClick();
+                Assert.True(WaitFor(() => Idle(form) && files.Items.Count == 2));
+                Assert.Equal(new[] { "a.vrec", "b.vrec" }, files.Items.Cast<string>());
+
+                files.SelectedIndex = 0;
+                files.SetSelected(1, true);
+                Get<Button>(form, "buttonDownload").PerformClick();
+                Assert.True(WaitFor(() => Idle(form) && results.Items.Count == 2));
+                Assert.Equal(new[] { "a.vrec downloaded", "b.vrec downloaded" }, results.Items.Cast<string>());
+                string output = Path.Combine(VB3XFileExport.Properties.Settings.Default.DownloadFolder, "cam1");
+                foreach (string name in new[] { "a.vrec", "b.vrec" })
                 {
-                    var files = Get<ListBox>(form, "listBoxFiles");
-                    var results = Get<ListBox>(form, "listBoxResults");
-                    Get<Button>(form, "buttonFind").PerformClick();
-                    Assert.True(WaitFor(() => Idle(form) && files.Items.Count == 2));
-                    Assert.Equal(new[] { "a.vrec", "b.vrec" }, files.Items.Cast<string>());
-
-                    files.SelectedIndex = 0;
-                    files.SetSelected(1, true);
-                    Get<Button>(form, "buttonDownload").PerformClick();
-                    Assert.True(WaitFor(() => Idle(form) && results.Items.Count == 2));
-                    Assert.Equal(new[] { "a.vrec downloaded", "b.vrec downloaded" }, results.Items.Cast<string>());
-                    string output = Path.Combine(VB3XFileExport.Properties.Settings.Default.DownloadFolder, "cam1");
-                    foreach (string name in new[] { "a.vrec", "b.vrec" })
-                    {
-                        Assert.Equal(File.ReadAllBytes(Path.Combine(folder, name)), File.ReadAllBytes(Path.Combine(output, name)));
-                    }
-
-                    Get<Button>(form, "buttonDownload").PerformClick();
-                    Assert.True(WaitFor(() => Idle(form) && results.Items.Count == 2));
-                    Assert.All(results.Items.Cast<string>(), line => Assert.EndsWith("skipped, already exists", line));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(folder, name)), File.ReadAllBytes(Path.Combine(output, name)));
                 }
-            }
-            finally
-            {
-                host.Close();
+
+                Get<Button>(form, "buttonDownload").PerformClick();
+                Assert.True(WaitFor(() => Idle(form) && results.Items.Count == 2));
+                Assert.All(results.Items.Cast<string>(), line => Assert.EndsWith("skipped, already exists", line));
             }
         }
 

@@ -107,15 +107,20 @@ namespace VB3X.Tests
             return path;
         }
 
-        /// <summary>
-        /// Hosts the recorder service class on a free local port, with the exporter's client binding.
-        /// </summary>
-        public static ServiceHost HostRecorder(string recordingsFolder, out int port)
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Hosts the recorder service class on a local port, with the exporter's client binding.
+        /// </summary>
+        public static ServiceHost HostRecorder(string recordingsFolder, int port)
+        {
             var binding = new ChannelFactory<IVB3XRecorderServiceAsync>("IVB3XRecorderServiceAsyncEndPoint").Endpoint.Binding;
             var host = new ServiceHost(new service::VB3XRecorderService.RecorderService(recordingsFolder));
             host.AddServiceEndpoint(typeof(service::VB3XRecorderService.IVB3XRecorderService), binding, new Uri(string.Format("http://localhost:{0}/VB3XRecorderService", port)));
