@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
@@ -27,21 +28,22 @@ namespace VB3X.Tests
             return double.Parse(Run("ffprobe", "-v error -show_entries format=duration -of csv=p=0 \"" + file + "\""), CultureInfo.InvariantCulture);
         }
 
-        [Fact]
-        public void FolderOfVrecFilesIsConvertedToMp4AndABrokenOneReportedFailed()
+        static string MakeVrec(string folder, string name)
         {
-            string input = TestUtil.NewFolder();
-            foreach (string name in new[] { "a", "b" })
-            {
-                Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=1:size=160x120:rate=25 -f lavfi -i sine=duration=1"
-                    + " -c:v libx264 -c:a aac -f mpegts \"" + Path.Combine(input, name + ".vrec") + "\"");
-            }
-            Directory.CreateDirectory(Path.Combine(input, "sub"));
-            File.WriteAllText(Path.Combine(input, "sub", "broken.vrec"), "not a recording");
+            string path = Path.Combine(folder, name + ".vrec");
+            Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=1:size=160x120:rate=25 -f lavfi -i sine=duration=1"
+                + " -c:v libx264 -c:a aac -f mpegts \"" + path + "\"");
+            return path;
+        }
+
+        /// <summary>
+        /// Starts a conversion from the main window and gives each listed file with its outcome.
+        /// </summary>
+        static string[] Convert(Action<FormMain2> start)
+        {
             // Mono's Settings.Upgrade() on a first start drops the unsaved DownloadFolder.
             VB3XFileExport.Properties.Settings.Default.UpgradeSettings = false;
             FormMain2 main = TestUtil.NewMainForm();
-            string output = VB3XFileExport.Properties.Settings.Default.DownloadFolder;
             string[] outcomes = null;
             TestUtil.WhenShown<FormProcessDirectory>(f =>
             {
@@ -50,18 +52,48 @@ namespace VB3X.Tests
                     .Select(i => Path.GetFileName(i.Text) + ": " + i.SubItems[1].Text).ToArray();
                 f.Close();
             });
-
-            TestUtil.Call(main, "ProcessDirectoryOfVrecFilesToMp4", new List<string> { input });
+            start(main);
+            TestUtil.WaitFor(() => outcomes != null, 60);
             main.Close();
+            return outcomes;
+        }
+
+        static string Output => VB3XFileExport.Properties.Settings.Default.DownloadFolder;
+
+        [Fact]
+        public void FolderOfVrecFilesIsConvertedToMp4AndABrokenOneReportedFailed()
+        {
+            string input = TestUtil.NewFolder();
+            MakeVrec(input, "a");
+            MakeVrec(input, "b");
+            Directory.CreateDirectory(Path.Combine(input, "sub"));
+            File.WriteAllText(Path.Combine(input, "sub", "broken.vrec"), "not a recording");
+
+            string[] outcomes = Convert(main => TestUtil.Call(main, "ProcessDirectoryOfVrecFilesToMp4", new List<string> { input }));
 
             Assert.Equal(3, outcomes.Length);
             Assert.Equal(new[] { "a.vrec: converted", "b.vrec: converted" }, outcomes.Take(2));
             Assert.StartsWith("broken.vrec: failed: ", outcomes[2]);
-            Assert.Equal(new[] { "a.mp4", "b.mp4" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "a.mp4", "b.mp4" }, Directory.GetFiles(Output).Select(Path.GetFileName).OrderBy(n => n));
             foreach (string name in new[] { "a", "b" })
             {
-                Assert.Equal(Duration(Path.Combine(input, name + ".vrec")), Duration(Path.Combine(output, name + ".mp4")), 1);
+                Assert.Equal(Duration(Path.Combine(input, name + ".vrec")), Duration(Path.Combine(Output, name + ".mp4")), 1);
             }
+        }
+
+        [Fact]
+        public void DroppedVrecFileIsConvertedAlone()
+        {
+            string input = TestUtil.NewFolder();
+            string dropped = MakeVrec(input, "c");
+            File.WriteAllText(Path.Combine(input, "other.vrec"), "not dropped");
+            var data = new DataObject(DataFormats.FileDrop, new[] { dropped });
+
+            string[] outcomes = Convert(main => TestUtil.Call(main, "FormMain2_DragDrop", main,
+                new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+
+            Assert.Equal(new[] { "c.vrec: converted" }, outcomes);
+            Assert.Equal(new[] { "c.mp4" }, Directory.GetFiles(Output).Select(Path.GetFileName));
         }
     }
 }
