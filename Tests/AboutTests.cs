@@ -12,8 +12,6 @@ namespace VB3X.Tests
         [Fact]
         public void AboutShowsNameVersionAndEachCreditWithItsLink()
         {
-            // Mono's Settings.Upgrade() on a first start drops the unsaved DownloadFolder.
-            VB3XFileExport.Properties.Settings.Default.UpgradeSettings = false;
             FormMain2 main = TestUtil.NewMainForm();
             string name = null, version = null;
             LinkLabel[] rows = null;
@@ -31,7 +29,7 @@ namespace VB3X.Tests
             Assembly assembly = typeof(FormMain2).Assembly;
             Assert.Equal(assembly.GetCustomAttribute<AssemblyProductAttribute>().Product, name);
             Assert.Equal("Version " + assembly.GetName().Version, version);
-            List<Credit> credits = TestUtil.Get<List<Credit>>(typeof(FormAbout), "credits");
+            List<Credit> credits = TestUtil.Get<List<Credit>>(typeof(FormAbout), "_credits");
             Assert.Equal(new[] { "ffmpeg", "System.Resources.Extensions" }, credits.Select(c => c.Name));
             Assert.Equal(credits.Count, rows.Length);
             for (int i = 0; i < credits.Count; i++)

@@ -41,13 +41,11 @@ namespace VB3X.Tests
         /// </summary>
         static string[] Convert(Action<FormMain2> start)
         {
-            // Mono's Settings.Upgrade() on a first start drops the unsaved DownloadFolder.
-            VB3XFileExport.Properties.Settings.Default.UpgradeSettings = false;
             FormMain2 main = TestUtil.NewMainForm();
             string[] outcomes = null;
             TestUtil.WhenShown<FormProcessDirectory>(f =>
             {
-                TestUtil.WaitFor(() => TestUtil.Get<bool>(f, "finished"), 60);
+                TestUtil.WaitFor(() => TestUtil.Get<bool>(f, "_finished"), 60);
                 outcomes = TestUtil.Get<ListView>(f, "listViewFiles").Items.Cast<ListViewItem>()
                     .Select(i => Path.GetFileName(i.Text) + ": " + i.SubItems[1].Text).ToArray();
                 f.Close();

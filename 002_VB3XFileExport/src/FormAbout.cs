@@ -11,7 +11,7 @@ namespace VB3XFileExport
         /// <summary>
         /// The third-party parts the program uses or ships.
         /// </summary>
-        private static readonly List<Credit> credits = new List<Credit>
+        private static readonly List<Credit> _credits = new List<Credit>
         {
             new Credit
             {
@@ -35,7 +35,7 @@ namespace VB3XFileExport
             Text = "About " + Application.ProductName;
             labelProductName.Text = Application.ProductName;
             labelVersion.Text = "Version " + typeof(FormAbout).Assembly.GetName().Version;
-            foreach (Credit credit in credits)
+            foreach (Credit credit in _credits)
             {
                 flowLayoutPanelCredits.Controls.Add(NewCreditLabel(credit));
             }

@@ -14,19 +14,19 @@ namespace VB3XFileExport
     /// </summary>
     public partial class FormProcessDirectory : Form
     {
-        private readonly List<string> inputs;
-        private readonly string outputFolder;
+        private readonly List<string> _inputs;
+        private readonly string _outputFolder;
         // Set by the worker (through BeginInvoke) once it posts nothing more.
-        private bool finished;
-        private bool closeWhenFinished;
-        private volatile bool cancelled;
+        private bool _finished;
+        private bool _closeWhenFinished;
+        private volatile bool _cancelled;
 
         public FormProcessDirectory(string title, List<string> inputs, string outputFolder)
         {
             InitializeComponent();
             Text = title;
-            this.inputs = inputs;
-            this.outputFolder = outputFolder;
+            _inputs = inputs;
+            _outputFolder = outputFolder;
         }
 
         private void FormProcessDirectory_Shown(object sender, EventArgs e)
@@ -38,12 +38,12 @@ namespace VB3XFileExport
 
         private void FormProcessDirectory_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!finished)
+            if (!_finished)
             {
                 // The worker still posts to this form: stop it after the current file, then close.
                 e.Cancel = true;
-                cancelled = true;
-                closeWhenFinished = true;
+                _cancelled = true;
+                _closeWhenFinished = true;
                 labelStatus.Text = "Stopping after the current file...";
             }
         }
@@ -58,9 +58,9 @@ namespace VB3XFileExport
         /// </summary>
         private void ConvertAll()
         {
-            if (!Directory.Exists(outputFolder))
+            if (!Directory.Exists(_outputFolder))
             {
-                BeginInvoke(new Action(() => Finish("Output folder not found: " + outputFolder)));
+                BeginInvoke(new Action(() => Finish("Output folder not found: " + _outputFolder)));
                 return;
             }
             List<string> files;
@@ -75,7 +75,7 @@ namespace VB3XFileExport
             }
             BeginInvoke(new Action(() => ShowFiles(files)));
             int failed = 0;
-            for (int i = 0; i < files.Count && !cancelled; i++)
+            for (int i = 0; i < files.Count && !_cancelled; i++)
             {
                 int index = i;
                 BeginInvoke(new Action(() => ShowConverting(index)));
@@ -88,13 +88,13 @@ namespace VB3XFileExport
             }
             string summary = files.Count == 0 ? "No .vrec files found."
                 : string.Format("Done: {0} converted, {1} failed.", files.Count - failed, failed);
-            BeginInvoke(new Action(() => Finish(cancelled ? "Stopped." : summary)));
+            BeginInvoke(new Action(() => Finish(_cancelled ? "Stopped." : summary)));
         }
 
         private List<string> FindVrecFiles()
         {
             List<string> files = new List<string>();
-            foreach (string input in inputs)
+            foreach (string input in _inputs)
             {
                 if (Directory.Exists(input))
                 {
@@ -118,7 +118,7 @@ namespace VB3XFileExport
         /// </summary>
         private string Convert(string input)
         {
-            string output = Path.Combine(outputFolder, Path.GetFileNameWithoutExtension(input) + ".mp4");
+            string output = Path.Combine(_outputFolder, Path.GetFileNameWithoutExtension(input) + ".mp4");
             ProcessStartInfo startInfo = new ProcessStartInfo(FfmpegPath(),
                 string.Format("-hide_banner -nostdin -loglevel error -y -i \"{0}\" -c copy \"{1}\"", input, output));
             startInfo.UseShellExecute = false;
@@ -173,9 +173,9 @@ namespace VB3XFileExport
 
         private void Finish(string status)
         {
-            finished = true;
+            _finished = true;
             labelStatus.Text = status;
-            if (closeWhenFinished)
+            if (_closeWhenFinished)
             {
                 Close();
             }
