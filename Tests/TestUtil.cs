@@ -109,6 +109,8 @@ namespace VB3X.Tests
         public static FormMain2 NewMainForm()
         {
             File.Delete(ConfigFile);
+            // Mono's Upgrade() in FormMain2_Load drops unsaved settings, this folder among them.
+            VB3XFileExport.Properties.Settings.Default.UpgradeSettings = false;
             VB3XFileExport.Properties.Settings.Default.DownloadFolder = NewFolder();
             var form = new FormMain2();
             form.Show();
