@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 
 namespace VB3XFileExport
@@ -7,7 +7,9 @@ namespace VB3XFileExport
     {
         public FormDetails(string title, string filename)
         {
+            InitializeComponent();
+            Text = title;
+            textBoxDetails.Text = File.ReadAllText(filename);
         }
-
     }
 }
