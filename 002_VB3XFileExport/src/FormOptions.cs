@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System;
 using System.Windows.Forms;
 
 namespace VB3XFileExport
@@ -7,7 +7,22 @@ namespace VB3XFileExport
     {
         public FormOptions(string downloadFolder)
         {
+            InitializeComponent();
+            textBoxDownloadFolder.Text = downloadFolder;
+            folderBrowserDialog.SelectedPath = downloadFolder;
         }
-        public string DownloadFolder { get; private set; }
+
+        public string DownloadFolder
+        {
+            get { return textBoxDownloadFolder.Text; }
+        }
+
+        private void buttonBrowse_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                textBoxDownloadFolder.Text = folderBrowserDialog.SelectedPath;
+            }
+        }
     }
 }
