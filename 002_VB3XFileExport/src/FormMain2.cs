@@ -463,7 +463,7 @@ namespace VB3XFileExport
             DialogResult result = MessageBox.Show(this, "Are you sure you want to delete this encoder?", "Confirm", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
             if (result == DialogResult.Yes)
             {
-                foreach (DeviceTaskTreeNode node in deviceTreeNode.Nodes)
+                foreach (DeviceTaskTreeNode node in deviceTreeNode.Nodes.Cast<DeviceTaskTreeNode>().ToList())
                 {
                     RemoveDeviceTaskTreeNode(deviceTreeNode, node, false);
                 }
