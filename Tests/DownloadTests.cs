@@ -77,7 +77,7 @@ namespace VB3X.Tests
         }
 
         [Fact]
-        public void DeletingATaskWhileItDownloadsStopsIt()
+        public void DeletingATaskWhileItDownloadsStopsItAndStartsTheNext()
         {
             string recordings = TestUtil.NewFolder();
             WriteRecordings(recordings, 20000000);
@@ -87,19 +87,48 @@ namespace VB3X.Tests
             {
                 var device = new Device { Name = "Cam1", Host = "localhost", Port = port };
                 device.DeviceTasks.Add(Task(T0, T0.AddHours(2)));
+                device.DeviceTasks.Add(Task(T0.AddYears(-1), T0.AddYears(-1).AddHours(1)));
                 config.Devices.Add(device);
             }))
             {
                 TreeNode deviceNode = TestUtil.Get<TreeView>(form, "treeViewMain").Nodes[0];
                 var node = (DeviceTaskTreeNode)deviceNode.Nodes[0];
+                var next = (DeviceTaskTreeNode)deviceNode.Nodes[1];
                 Assert.True(TestUtil.WaitFor(() => node.DeviceTask.DetailsFilename != null));
-                TestUtil.Call(form, "RemoveDeviceTaskTreeNode", deviceNode, node);
+                TestUtil.AnswerMessageBox(DialogResult.Yes);
+                TestUtil.Call(form, "DeleteDeviceTaskTreeNode", node);
 
+                Assert.True(TestUtil.WaitFor(() => next.DeviceTask.Completed));
                 TestUtil.WaitFor(() => false, 5);
+                Assert.Contains("returned 0 files", File.ReadAllText(next.DeviceTask.DetailsFilename));
                 Assert.False(Directory.Exists(Path.Combine(VB3XFileExport.Properties.Settings.Default.DownloadFolder, "Cam1")));
                 Assert.Empty(Directory.GetFiles(Program.TempDataFolder));
-                Assert.Empty(deviceNode.Nodes);
-                Assert.Empty(Assert.Single(Config.Load().Devices).DeviceTasks);
+                Assert.Same(next, Assert.Single(deviceNode.Nodes));
+                Assert.True(Assert.Single(Assert.Single(Config.Load().Devices).DeviceTasks).Completed);
+            }
+        }
+
+        [Fact]
+        public void TasksOfAnUnreachableEncoderFailOnceWithTheErrorLoggedAndSaved()
+        {
+            using (FormMain2 form = TestUtil.NewMainForm(config =>
+            {
+                var refused = new Device { Name = "Cam1", Host = "localhost", Port = TestUtil.FreePort() };
+                refused.DeviceTasks.Add(Task(T0, T0.AddHours(2)));
+                refused.DeviceTasks.Add(Task(T0, T0.AddHours(1)));
+                var unknown = new Device { Name = "Cam2", Host = "no-such-host.invalid", Port = 8000 };
+                unknown.DeviceTasks.Add(Task(T0, T0.AddHours(2)));
+                config.Devices.Add(refused);
+                config.Devices.Add(unknown);
+            }))
+            {
+                List<DeviceTaskTreeNode> nodes = TestUtil.Get<TreeView>(form, "treeViewMain").Nodes.Cast<TreeNode>()
+                    .SelectMany(d => d.Nodes.Cast<DeviceTaskTreeNode>()).ToList();
+                Assert.True(TestUtil.WaitFor(() => nodes.All(n => n.DeviceTask.Completed), 60));
+
+                Assert.All(nodes, n => Assert.False(n.DeviceTask.Success));
+                Assert.All(nodes, n => Assert.Single(File.ReadAllLines(n.DeviceTask.DetailsFilename), line => line.Contains("GETFILES Failed : ")));
+                Assert.True(Config.Load().Devices.SelectMany(d => d.DeviceTasks).All(t => t.Completed && !t.Success));
             }
         }
     }

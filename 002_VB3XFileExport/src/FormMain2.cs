@@ -55,7 +55,7 @@ namespace VB3XFileExport
             /// Counts the bytes of the current file received so far. ResetRequest resets it for
             /// each file, and it drives the progress percentage.
             /// </summary>
-            public int FileBytesRead { get; set; }
+            public long FileBytesRead { get; set; }
             private StreamWriter LogFile { get; set; }
 
             /// <summary>
@@ -152,6 +152,13 @@ namespace VB3XFileExport
                 }
                 if (Client != null)
                 {
+                    try
+                    {
+                        // Close, not Abort: under Mono, Abort also disposes the factory that every
+                        // later channel is made from.
+                        ((ICommunicationObject)Client).Close();
+                    }
+                    catch { }
                     Client = null;
                 }
             }
@@ -411,8 +418,9 @@ namespace VB3XFileExport
             {
                 _config.Save();
             }
-            catch
+            catch (Exception err)
             {
+                Trace.WriteLineIf(Properties.Settings.Default.TraceLevel >= TraceLevel.Error, err.Message);
             }
         }
 
@@ -602,6 +610,8 @@ namespace VB3XFileExport
             if (result == DialogResult.Yes)
             {
                 RemoveDeviceTaskTreeNode(deviceTreeNode, deviceTaskTreeNode);
+                // A deleted running task leaves the device idle, so its next task starts here.
+                StartNextTask(deviceTreeNode);
             }
         }
 
@@ -951,8 +961,13 @@ namespace VB3XFileExport
                     done = true;
                 }
             }
-            catch
+            catch (Exception err)
             {
+                // An unreachable encoder fails the task, as a refused GETFILES does; left
+                // incomplete, it would be started again at once, without end.
+                autoDownloadContext.Log(string.Format("GETFILES Failed : {0}", err.Message));
+                autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
+                autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Success = false;
                 done = true;
             }
             finally
@@ -967,6 +982,7 @@ namespace VB3XFileExport
                     UpdateDeviceTaskTreeNode(autoDownloadContext.DeviceTaskTreeNode);
                     StartNextTask(GetParentDeviceTreeNode(autoDownloadContext.DeviceTaskTreeNode));
                     autoDownloadContext.Dispose();
+                    SaveConfig();
                 }
             }
         }
@@ -1027,9 +1043,13 @@ namespace VB3XFileExport
                 autoDownloadContext.Request = new Request("GETFILE", autoDownloadContext.FileList[autoDownloadContext.FileListIndex]);
                 autoDownloadContext.Client.BeginRequest(autoDownloadContext.Request, new AsyncCallback(OnGetFileCallback), autoDownloadContext);
             }
-            catch
+            catch (Exception err)
             {
+                autoDownloadContext.Log(string.Format("GETFILES Failed : {0}", err.Message));
+                autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
+                autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Success = false;
                 done = true;
+                notify = true;
             }
             finally
             {
@@ -1040,8 +1060,8 @@ namespace VB3XFileExport
                     StartNextTask(GetParentDeviceTreeNode(autoDownloadContext.DeviceTaskTreeNode));
                     autoDownloadContext.Dispose();
                 }
-                // Only the empty-list path saves config here; the per-file paths save when the
-                // task finishes.
+                // Only the empty-list and failed paths save config here; the per-file paths save
+                // when the task finishes.
                 if (notify)
                 {
                     SaveConfig();
@@ -1158,18 +1178,18 @@ namespace VB3XFileExport
             try
             {
                 int bytesRead = autoDownloadContext.Response.Stream.EndRead(result);
+                // The temp file is created lazily on the first read, even an empty one, in
+                // TempDataFolder under a fresh GUID name. CleanUp deletes any that an
+                // interrupted run left behind.
+                if (autoDownloadContext.FileStream == null)
+                {
+                    autoDownloadContext.TempFileName = Path.Combine(Program.TempDataFolder, System.Guid.NewGuid().ToString());
+                    autoDownloadContext.FileStream = new FileStream(autoDownloadContext.TempFileName, FileMode.Create);
+                }
                 if (bytesRead > 0)
                 {
                     autoDownloadContext.FileBytesRead += bytesRead;
                     UpdateDeviceTaskProgress(autoDownloadContext.DeviceTaskTreeNode);
-                    // The temp file is created lazily on the first non-empty chunk, in
-                    // TempDataFolder under a fresh GUID name. CleanUp deletes any that an
-                    // interrupted run left behind.
-                    if (autoDownloadContext.FileStream == null)
-                    {
-                        autoDownloadContext.TempFileName = Path.Combine(Program.TempDataFolder, System.Guid.NewGuid().ToString());
-                        autoDownloadContext.FileStream = new FileStream(autoDownloadContext.TempFileName, FileMode.Create);
-                    }
                     // Writes and reads take turns: this write's completion (OnFileEndWrite) issues
                     // the next read, so only one operation uses Buffer at a time.
                     autoDownloadContext.FileStream.BeginWrite(autoDownloadContext.Buffer, 0, bytesRead, new AsyncCallback(OnFileEndWrite), autoDownloadContext);
@@ -1385,10 +1405,12 @@ namespace VB3XFileExport
             try
             {
                 IPAddress[] ipAddresses = Dns.EndGetHostAddresses(result);
-                // With no address the attempt ends without changing Completed, so the
-                // StartNextTask in finally picks the first incomplete task again.
+                // With no address the task fails, as it does when the lookup throws.
                 if (ipAddresses.Length == 0)
                 {
+                    autoDownloadContext.Log(string.Format("GETFILES Failed : no address for {0}", autoDownloadContext.DeviceTaskTreeNode.Device.Host));
+                    autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
+                    autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Success = false;
                     done = true;
                     return;
                 }
@@ -1403,19 +1425,22 @@ namespace VB3XFileExport
                 autoDownloadContext.Request = new Request("GETFILES", string.Format("{0}|{1}", autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Start.ToString("yyyyMMddHHmmss"), autoDownloadContext.DeviceTaskTreeNode.DeviceTask.End.ToString("yyyyMMddHHmmss")));
                 autoDownloadContext.Client.BeginRequest(autoDownloadContext.Request, new AsyncCallback(OnGetFilesCallback), autoDownloadContext);
             }
-            catch
+            catch (Exception err)
             {
+                autoDownloadContext.Log(string.Format("GETFILES Failed : {0}", err.Message));
+                autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
+                autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Success = false;
                 done = true;
             }
             finally
             {
-                // Unlike the later callbacks, this path does not update the tree node or save
-                // config, because Completed and Success have not been touched yet.
                 if (done)
                 {
                     _autoDownloadContexts.Remove(autoDownloadContext.DeviceTaskTreeNode);
+                    UpdateDeviceTaskTreeNode(autoDownloadContext.DeviceTaskTreeNode);
                     StartNextTask(GetParentDeviceTreeNode(autoDownloadContext.DeviceTaskTreeNode));
                     autoDownloadContext.Dispose();
+                    SaveConfig();
                 }
             }
         }
@@ -1470,9 +1495,8 @@ namespace VB3XFileExport
                             long fileSize;
                             if (long.TryParse(autoDownloadContext.Response.ResponseString, out fileSize))
                             {
-                                // The 100L makes the product long. FileBytesRead is an int, so
-                                // 30,000,000 × 100 would overflow int. For example, 4,194,304 of
-                                // 16,777,216 bytes gives 25.
+                                // FileBytesRead is a long, so files over 2 GB count on. For
+                                // example, 4,194,304 of 16,777,216 bytes gives 25.
                                 UpdateProgressPercent(fileSize > 0 ? (int)(autoDownloadContext.FileBytesRead * 100L / fileSize) : 0);
                                 progressBarCurrentFile.Visible = true;
                             }
