@@ -103,12 +103,12 @@ namespace VB3XFileExport
             {
                 if (LogFile == null)
                 {
-                    string filename = Path.Combine(Program.DetailsDataFolder, System.Guid.NewGuid().ToString());
+                    string filename = Path.Combine(Program.DetailsDataFolder, Guid.NewGuid().ToString());
                     this.LogFile = new StreamWriter(filename);
                     DeviceTaskTreeNode.DeviceTask.DetailsFilename = filename;
                 }
                 
-                string line = string.Format("{0} {1}", System.DateTime.Now.ToString("dd/MM/yy HH:mm:ss"), str);
+                string line = string.Format("{0} {1}", DateTime.Now.ToString("dd/MM/yy HH:mm:ss"), str);
                 Console.WriteLine(line);
                 LogFile.WriteLine(line);
             }
@@ -222,9 +222,9 @@ namespace VB3XFileExport
             // all tasks; the loop stops at the first task that has logged.
             if (!Program.SessionEnded)
             {
-                foreach (AutoDownloadContext adc in _autoDownloadContexts.Values)
+                foreach (AutoDownloadContext autoDownloadContext in _autoDownloadContexts.Values)
                 {
-                    if (!string.IsNullOrEmpty(adc.DeviceTaskTreeNode.DeviceTask.DetailsFilename))
+                    if (!string.IsNullOrEmpty(autoDownloadContext.DeviceTaskTreeNode.DeviceTask.DetailsFilename))
                     {
                         DialogResult result = MessageBox.Show(this, string.Format("You have active download tasks in progress.{0}" +
                          "If you quit now these tasks will be abandoned and the restarted on next application run.{0}" +
@@ -1021,7 +1021,7 @@ namespace VB3XFileExport
                 // EndRead returning 0 marks the end of the body. The list is decoded with the
                 // system's default ANSI code page and split on '|', so "a.vrec|b.vrec" gives two
                 // names.
-                string responseString = System.Text.Encoding.Default.GetString(autoDownloadContext.MemoryStream.ToArray());
+                string responseString = Encoding.Default.GetString(autoDownloadContext.MemoryStream.ToArray());
                 string[] fileList = responseString.Split(new char[] { '|' });
                 autoDownloadContext.Log(string.Format("GETFILES {0} - {1} returned {2} files", autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Start.ToString("dd/MM/yy HH:mm:ss"), autoDownloadContext.DeviceTaskTreeNode.DeviceTask.End.ToString("dd/MM/yy HH:mm:ss"), fileList.Length));
                 if (fileList.Length == 0)
@@ -1138,7 +1138,6 @@ namespace VB3XFileExport
             }
             catch
             {
-                done = true;
                 // Response is null here when EndRequest itself threw.
                 autoDownloadContext.Log(string.Format("GETFILE {0} {1} Failed : {2}", autoDownloadContext.FileListIndex + 1, autoDownloadContext.FileList[autoDownloadContext.FileListIndex], autoDownloadContext.Response != null ? autoDownloadContext.Response.ResponseString : null));
                 autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
@@ -1183,7 +1182,7 @@ namespace VB3XFileExport
                 // interrupted run left behind.
                 if (autoDownloadContext.FileStream == null)
                 {
-                    autoDownloadContext.TempFileName = Path.Combine(Program.TempDataFolder, System.Guid.NewGuid().ToString());
+                    autoDownloadContext.TempFileName = Path.Combine(Program.TempDataFolder, Guid.NewGuid().ToString());
                     autoDownloadContext.FileStream = new FileStream(autoDownloadContext.TempFileName, FileMode.Create);
                 }
                 if (bytesRead > 0)
@@ -1243,7 +1242,6 @@ namespace VB3XFileExport
             }
             catch
             {
-                done = true;
                 autoDownloadContext.Log(string.Format("GETFILE {0} Failed : {1}", autoDownloadContext.FileList[autoDownloadContext.FileListIndex], autoDownloadContext.Response.ResponseString));
                 autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
                 autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Success = false;
@@ -1313,7 +1311,6 @@ namespace VB3XFileExport
             }
             catch
             {
-                done = true;
                 autoDownloadContext.Log(string.Format("GETFILE {0} Failed : {1}", autoDownloadContext.FileList[autoDownloadContext.FileListIndex], autoDownloadContext.Response.ResponseString));
                 autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Completed = true;
                 autoDownloadContext.DeviceTaskTreeNode.DeviceTask.Success = false;
@@ -1552,19 +1549,19 @@ namespace VB3XFileExport
             progressBarCurrentFile.Value = value;
         }
 
-        private delegate void Del_ProcessDirectoryOfVrecFilesToMp4(List<string> inputDirectorys);
+        private delegate void Del_ProcessDirectoryOfVrecFilesToMp4(List<string> inputDirectories);
 
-        private void ProcessDirectoryOfVrecFilesToMp4(List<string> inputDirectorys)
+        private void ProcessDirectoryOfVrecFilesToMp4(List<string> inputDirectories)
         {
             if(InvokeRequired)
             {
-                BeginInvoke(new Del_ProcessDirectoryOfVrecFilesToMp4(ProcessDirectoryOfVrecFilesToMp4), new object[] { inputDirectorys });
+                BeginInvoke(new Del_ProcessDirectoryOfVrecFilesToMp4(ProcessDirectoryOfVrecFilesToMp4), new object[] { inputDirectories });
                 return;
             }
-            using (FormProcessDirectory fpd = new FormProcessDirectory("Converting VREC files", inputDirectorys, Properties.Settings.Default.DownloadFolder))
+            using (FormProcessDirectory formProcessDirectory = new FormProcessDirectory("Converting VREC files", inputDirectories, Properties.Settings.Default.DownloadFolder))
             {
-                fpd.Owner = this;
-                fpd.ShowDialog();
+                formProcessDirectory.Owner = this;
+                formProcessDirectory.ShowDialog();
             }
         }
 
@@ -1576,8 +1573,8 @@ namespace VB3XFileExport
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 // Only the first dropped path is checked to decide the drop effect.
-                string n = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
-                if (Directory.Exists(n) || File.Exists(n))
+                string path = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
+                if (Directory.Exists(path) || File.Exists(path))
                 {
                     effect = DragDropEffects.Copy;
                 }
@@ -1594,19 +1591,19 @@ namespace VB3XFileExport
                 // The dropped paths are handled on a new thread, so DragDrop returns before the
                 // conversion dialog opens. ProcessDirectoryOfVrecFilesToMp4 marshals back to the
                 // UI thread with BeginInvoke.
-                Thread t = new Thread(() =>
+                Thread thread = new Thread(() =>
                 {
                     Properties.Settings.Default.LastDirectoryToProcess = files[0];
                     Properties.Settings.Default.Save();
 
-                    List<string> files2 = new List<string>();
+                    List<string> inputs = new List<string>();
                     foreach(string file in files)
                     {
-                        files2.Add(file);
+                        inputs.Add(file);
                     }
-                    ProcessDirectoryOfVrecFilesToMp4(files2);
+                    ProcessDirectoryOfVrecFilesToMp4(inputs);
                 });
-                t.Start();
+                thread.Start();
             }
         }
 
@@ -1643,9 +1640,9 @@ namespace VB3XFileExport
                 Properties.Settings.Default.LastDirectoryToProcess = dialog.SelectedPath;
                 Properties.Settings.Default.Save();
 
-                List<string> inputDirectorys = new List<string>();
-                inputDirectorys.Add(dialog.SelectedPath);
-                ProcessDirectoryOfVrecFilesToMp4(inputDirectorys);
+                List<string> inputDirectories = new List<string>();
+                inputDirectories.Add(dialog.SelectedPath);
+                ProcessDirectoryOfVrecFilesToMp4(inputDirectories);
             }
         }
 
@@ -1658,8 +1655,7 @@ namespace VB3XFileExport
         {
             // Index 1 is the "Remote Windows Encoders" tab. FormMain2_Load restores this choice on
             // the next start.
-            bool showScheduled = tabControl1.SelectedIndex == 1 ? true : false;
-            Properties.Settings.Default.ShowScheduled = showScheduled;
+            Properties.Settings.Default.ShowScheduled = tabControl1.SelectedIndex == 1;
             Properties.Settings.Default.Save();
         }
     }
